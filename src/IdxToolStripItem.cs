@@ -37,6 +37,7 @@ namespace BRITEZA.DBY.AddIns
             IdxToolCenterForm frm =new IdxToolCenterForm();
             frm.Icon = VersionUtility.GetObject<Icon>("logo");
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         protected override void Dispose(bool disposing)

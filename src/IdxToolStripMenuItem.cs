@@ -23,6 +23,7 @@ namespace BRITEZA.DBY.AddIns
             IdxToolCenterForm frm = new IdxToolCenterForm();
             frm.Icon = VersionUtility.GetObject<Icon>("logo");
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         [EventSubscription("topic://IdxToolStripItem")]

@@ -42,6 +42,7 @@ namespace BRITEZA.DBY.AddIns
             };
 
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private static string TransStockCode(BRITEZA.IndexCenterCore.Common.StockInfo si)

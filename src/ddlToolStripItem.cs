@@ -35,6 +35,7 @@ namespace BRITEZA.DBY.AddIns
             Form1 frm=new Form1();
             frm.Icon = VersionUtility.GetObject<Icon>("logo");
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         protected override void Dispose(bool disposing)

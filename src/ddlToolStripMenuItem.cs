@@ -20,6 +20,7 @@ namespace BRITEZA.DBY.AddIns
             Form1 frm = new Form1();
             frm.Icon = VersionUtility.GetObject<Icon>("logo");
             frm.ShowDialog();
+            frm.Dispose();
         }
     }
 }
